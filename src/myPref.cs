@@ -90,5 +90,16 @@ namespace MultiScreenPlayer
             int nWidthEllipse, // width of ellipse
             int nHeightEllipse // height of ellipse
             );
+
+        protected override void OnResize(EventArgs e)
+        {
+            base.OnResize(e);
+            // Rounds the corners. Under Mono Gdi32 has no such function: the label stays square.
+            try
+            {
+                Region = System.Drawing.Region.FromHrgn(CreateRoundRectRgn(0, 0, Width, Height, Height / 2, Height / 2));
+            }
+            catch (Exception) { }
+        }
     }
 }

@@ -12,5 +12,14 @@ namespace MultiScreenPlayer.Properties {
                 return defaultInstance;
             }
         }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://localhost:8080/")]
+        public string URLData {
+            get {
+                return ((string)(this["URLData"]));
+            }
+        }
     }
 }
