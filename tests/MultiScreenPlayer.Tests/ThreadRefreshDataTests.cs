@@ -16,6 +16,7 @@ namespace MultiScreenPlayer.Tests
             string serveur = Path.Combine(dossier, "serveur.dat");
             // The USB drive folder as ThreadRefreshData builds it, below the working directory.
             string usb = "e:\\000_MSP\\" + mw.DataFile;
+            Directory.CreateDirectory(Path.GetDirectoryName(usb));
             MainWindow.DEBUGFAST = true;
             ThreadRefreshData refresh = new ThreadRefreshData(mw, new Uri(serveur).AbsoluteUri, mw.DataFileBis, mw.DataFile, "MSP", "000");
             File.WriteAllText(serveur, "PREF;1;1;0;000000;FFFFFF;0;0;0;10;Arial;20\nEND_OF_FILE\n");
@@ -35,7 +36,6 @@ namespace MultiScreenPlayer.Tests
                 Assert.Equal(valide, File.ReadAllText(mw.DataFile));
 
                 // With the server unreachable, the USB drive's file is taken.
-                Directory.CreateDirectory(Path.GetDirectoryName(usb));
                 File.WriteAllText(usb, "PREF;3;1;0;000000;FFFFFF;0;0;0;10;Arial;20\nEND_OF_FILE\n");
                 File.Delete(serveur);
                 Assert.True(Outils.FnAttendre(() => mw.TarifRefreshNeeded));
