@@ -7,6 +7,23 @@ namespace MultiScreenPlayer.Tests
 {
     public class ThreadRefreshDataTests
     {
+        /// <summary>Again while the thread has the file open, which Mono's sharing rules refuse.</summary>
+        private static void FnReessayer(Action action)
+        {
+            for (int i = 0; ; i++)
+            {
+                try
+                {
+                    action();
+                    return;
+                }
+                catch (IOException) when (i < 100)
+                {
+                    Thread.Sleep(10);
+                }
+            }
+        }
+
         [Fact]
         public void UnFichierValideEtChangeRemplaceDataDatDepuisLeServeurPuisLUSB()
         {
@@ -30,14 +47,14 @@ namespace MultiScreenPlayer.Tests
                 // A file cut before END_OF_FILE is discarded.
                 mw.TarifRefreshNeeded = false;
                 string valide = File.ReadAllText(mw.DataFile);
-                File.WriteAllText(serveur, "PREF;2;1;0;000000;FFFFFF;0;0;0;10;Arial;20\n");
+                FnReessayer(() => File.WriteAllText(serveur, "PREF;2;1;0;000000;FFFFFF;0;0;0;10;Arial;20\n"));
                 Thread.Sleep(500);
                 Assert.False(mw.TarifRefreshNeeded);
                 Assert.Equal(valide, File.ReadAllText(mw.DataFile));
 
                 // With the server unreachable, the USB drive's file is taken.
                 File.WriteAllText(usb, "PREF;3;1;0;000000;FFFFFF;0;0;0;10;Arial;20\nEND_OF_FILE\n");
-                File.Delete(serveur);
+                FnReessayer(() => File.Delete(serveur));
                 Assert.True(Outils.FnAttendre(() => mw.TarifRefreshNeeded));
                 Assert.Equal(File.ReadAllText(usb), File.ReadAllText(mw.DataFile));
             }
