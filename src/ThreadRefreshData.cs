@@ -115,18 +115,18 @@ namespace MultiScreenPlayer
                     FIDataFile.Refresh();
                     FIDataFileBis.Refresh();
 
-                    // The new file replaces DataFile only if both files exist, the new one has the
-                    // end marker, and its bytes differ. Otherwise DataFile is left untouched.
-                    if (FIDataFileBis.Exists && FIDataFile.Exists && FnValidateContent(FIDataFileBis.FullName) &&
-                        !FilesAreEqual_OneByte(FIDataFile, FIDataFileBis))
+                    // The new file replaces DataFile only if it exists, has the end marker, and
+                    // DataFile is absent or its bytes differ. Otherwise DataFile is left untouched.
+                    if (FIDataFileBis.Exists && FnValidateContent(FIDataFileBis.FullName) &&
+                        (!FIDataFile.Exists || !FilesAreEqual_OneByte(FIDataFile, FIDataFileBis)))
                     {
-                        // DataFile is copied to .bak before being overwritten, so one previous
-                        // version remains. Each update replaces that backup.
+                        // DataFile, when there is one, is copied to .bak before being overwritten,
+                        // so one previous version remains. Each update replaces that backup.
                         if (MainWindow.DEBUG)
                             MyLogger.FnLogConsole("copying new file file");
 
                         // 1. backup old file
-                        FIDataFile.CopyTo(FIDataFile.FullName + ".bak", true);
+                        if (FIDataFile.Exists) FIDataFile.CopyTo(FIDataFile.FullName + ".bak", true);
 
                         // 2. over wrtite data file
                         FIDataFileBis.CopyTo(FIDataFile.FullName, true);
@@ -160,8 +160,6 @@ namespace MultiScreenPlayer
 
                     frmparent.FnLogError("error while downloading file - 2");
                     frmparent.FnLogError(e.ToString());
-                    Thread.Sleep(sleepTime);
-                    FnRefreshData();
                 }
                 Thread.Sleep(sleepTime); //sleeping the thread for N sec
             }
@@ -194,12 +192,14 @@ namespace MultiScreenPlayer
         {
             try
             {
-                WebClient client = new WebClient();
-                FIDataFile.Refresh();
-                // With no DataFile yet, the download goes straight to it, skipping the end-marker
-                // check and the backup. Later downloads go to DataFileBis for comparison.
-                if (FIDataFile.Exists) client.DownloadFile(URLDataFile, DataFileBis);
-                else client.DownloadFile(URLDataFile, DataFile);
+                using (WebClient client = new WebClient())
+                {
+                    FIDataFile.Refresh();
+                    // With no DataFile yet, the download goes straight to it, skipping the end-marker
+                    // check and the backup. Later downloads go to DataFileBis for comparison.
+                    if (FIDataFile.Exists) client.DownloadFile(URLDataFile, DataFileBis);
+                    else client.DownloadFile(URLDataFile, DataFile);
+                }
             }
             catch (Exception e)
             {
@@ -216,9 +216,6 @@ namespace MultiScreenPlayer
                 {
                     frmparent.FnLogError("error while downloading file - 1 ");
                     frmparent.FnLogError(e.ToString());
-
-                    Thread.Sleep(sleepTime);
-                    FnRefreshData();
                 }
             }
         }

@@ -1,5 +1,9 @@
 using System;
+using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
+using System.Linq;
+using System.Net;
 using System.Threading;
 using Xunit;
 
@@ -7,6 +11,25 @@ namespace MultiScreenPlayer.Tests
 {
     public class ThreadRefreshDataTests
     {
+        /// <summary>A tariff server that can't be reached: notes the refresh thread's stack depth at each pass.</summary>
+        private class ServeurInjoignable : IWebRequestCreate
+        {
+            internal static List<int> Profondeurs = new List<int>();
+
+            public WebRequest Create(Uri uri)
+            {
+                lock (Profondeurs)
+                    Profondeurs.Add(new StackTrace().FrameCount);
+                throw new WebException("injoignable");
+            }
+        }
+
+        private static int FnPasses()
+        {
+            lock (ServeurInjoignable.Profondeurs)
+                return ServeurInjoignable.Profondeurs.Count;
+        }
+
         /// <summary>Again while the thread has the file open, which Mono's sharing rules refuse.</summary>
         private static void FnReessayer(Action action)
         {
@@ -57,6 +80,48 @@ namespace MultiScreenPlayer.Tests
                 FnReessayer(() => File.Delete(serveur));
                 Assert.True(Outils.FnAttendre(() => mw.TarifRefreshNeeded));
                 Assert.Equal(File.ReadAllText(usb), File.ReadAllText(mw.DataFile));
+            }
+            finally
+            {
+                mw.StopAllThread = true;
+                Assert.True(((Thread)Outils.FnChamp(refresh, "thread")).Join(5000));
+                Directory.Delete("e:\\000_MSP\\", true);
+            }
+        }
+
+        [Fact]
+        public void SansServeurLUSBDonneLePremierDataDatEtUnePasseRateeNEmpileRien()
+        {
+            string dossier;
+            MainWindow mw = Outils.FnMainWindow(out dossier);
+            File.Delete(mw.DataFile);
+            string usb = "e:\\000_MSP\\" + mw.DataFile;
+            Directory.CreateDirectory(Path.GetDirectoryName(usb));
+            WebRequest.RegisterPrefix("injoignable:", new ServeurInjoignable());
+            MainWindow.DEBUGFAST = true;
+            ThreadRefreshData refresh = new ThreadRefreshData(mw, "injoignable://serveur/000/data.dat", mw.DataFileBis, mw.DataFile, "MSP", "000");
+            refresh.FnStartThread();
+            try
+            {
+                // Neither server nor USB drive: each pass fails and the next starts as deep as the first.
+                Assert.True(Outils.FnAttendre(() => FnPasses() > 5));
+
+                // First run: the USB drive's file becomes data.dat.
+                FnReessayer(() => File.WriteAllText(usb, "PREF;3;1;0;000000;FFFFFF;0;0;0;10;Arial;20\nEND_OF_FILE\n"));
+                Assert.True(Outils.FnAttendre(() => mw.TarifRefreshNeeded));
+                Assert.Equal(File.ReadAllText(usb), File.ReadAllText(mw.DataFile));
+
+                // A new file that can't replace data.dat while data.dat.bak is held open: each pass fails.
+                mw.TarifRefreshNeeded = false;
+                using (new FileStream(mw.DataFile + ".bak", FileMode.Create, FileAccess.ReadWrite, FileShare.None))
+                {
+                    FnReessayer(() => File.WriteAllText(usb, "PREF;4;1;0;000000;FFFFFF;0;0;0;10;Arial;20\nEND_OF_FILE\n"));
+                    int passes = FnPasses();
+                    Assert.True(Outils.FnAttendre(() => FnPasses() > passes + 5));
+                    Assert.False(mw.TarifRefreshNeeded);
+                }
+                lock (ServeurInjoignable.Profondeurs)
+                    Assert.Single(ServeurInjoignable.Profondeurs.Distinct());
             }
             finally
             {
