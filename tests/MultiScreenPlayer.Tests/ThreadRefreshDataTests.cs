@@ -1,5 +1,5 @@
 using System;
-using System.Collections.Generic;
+using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -14,20 +14,13 @@ namespace MultiScreenPlayer.Tests
         /// <summary>A tariff server that can't be reached: notes the refresh thread's stack depth at each pass.</summary>
         private class ServeurInjoignable : IWebRequestCreate
         {
-            internal static List<int> Profondeurs = new List<int>();
+            internal static ConcurrentQueue<int> Profondeurs = new ConcurrentQueue<int>();
 
             public WebRequest Create(Uri uri)
             {
-                lock (Profondeurs)
-                    Profondeurs.Add(new StackTrace().FrameCount);
+                Profondeurs.Enqueue(new StackTrace().FrameCount);
                 throw new WebException("injoignable");
             }
-        }
-
-        private static int FnPasses()
-        {
-            lock (ServeurInjoignable.Profondeurs)
-                return ServeurInjoignable.Profondeurs.Count;
         }
 
         /// <summary>Again while the thread has the file open, which Mono's sharing rules refuse.</summary>
@@ -104,7 +97,7 @@ namespace MultiScreenPlayer.Tests
             try
             {
                 // Neither server nor USB drive: each pass fails and the next starts as deep as the first.
-                Assert.True(Outils.FnAttendre(() => FnPasses() > 5));
+                Assert.True(Outils.FnAttendre(() => ServeurInjoignable.Profondeurs.Count > 5));
 
                 // First run: the USB drive's file becomes data.dat.
                 FnReessayer(() => File.WriteAllText(usb, "PREF;3;1;0;000000;FFFFFF;0;0;0;10;Arial;20\nEND_OF_FILE\n"));
@@ -116,12 +109,11 @@ namespace MultiScreenPlayer.Tests
                 using (new FileStream(mw.DataFile + ".bak", FileMode.Create, FileAccess.ReadWrite, FileShare.None))
                 {
                     FnReessayer(() => File.WriteAllText(usb, "PREF;4;1;0;000000;FFFFFF;0;0;0;10;Arial;20\nEND_OF_FILE\n"));
-                    int passes = FnPasses();
-                    Assert.True(Outils.FnAttendre(() => FnPasses() > passes + 5));
+                    int passes = ServeurInjoignable.Profondeurs.Count;
+                    Assert.True(Outils.FnAttendre(() => ServeurInjoignable.Profondeurs.Count > passes + 5));
                     Assert.False(mw.TarifRefreshNeeded);
                 }
-                lock (ServeurInjoignable.Profondeurs)
-                    Assert.Single(ServeurInjoignable.Profondeurs.Distinct());
+                Assert.Single(ServeurInjoignable.Profondeurs.Distinct());
             }
             finally
             {
