@@ -62,11 +62,9 @@ namespace MultiScreenPlayer
 
                 // Overwrites the file with the code and a newline in the system default code page.
                 // A failure is only shown, and the form still closes afterwards.
-                FileInfo file = new FileInfo(frmParent.IDClientFile);
                 // Create a file to write to.
                 StreamWriter sw = new StreamWriter(frmParent.IDClientFile, false, System.Text.Encoding.Default);
-                string texte = TBIDClient.Text;
-                sw.WriteLine(texte);
+                sw.WriteLine(TBIDClient.Text);
                 sw.Close();
             }
             catch (Exception exc)

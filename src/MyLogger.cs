@@ -14,7 +14,6 @@ namespace MultiScreenPlayer
                 // Appends to one file per day, named yyyyMMdd plus console.log, under data\
                 // relative to the current directory.
                 string ConsolePath = "data\\" + DateTime.Now.ToString("yyyyMMdd") + "console.log";
-                var file = new System.IO.FileInfo(ConsolePath);
 
                 // Create a file to write to.
                 var sw = new System.IO.StreamWriter(ConsolePath, true, System.Text.Encoding.Default);
