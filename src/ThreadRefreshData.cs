@@ -26,7 +26,6 @@ namespace MultiScreenPlayer
         private int sleepTime = 60000;
         private int defaultSleepTime = 60000;
         private int debugSleepTime = 6;
-        private int BURSleepTime = 60000;
 
         public ThreadRefreshData(MainWindow frmparent, string URLDataFile, string DataFileBis, string DataFile, string USBDirectory, string IDClient)
         {
